@@ -1,0 +1,5 @@
+namespace ReddCoinNet {
+	public class Errors {
+		public static string errors = string.Empty;
+	}
+}
