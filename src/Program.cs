@@ -46,7 +46,7 @@ namespace AutoBackupWallet {
 		}
 		
 		private static string saveloc() {
-			string Saveloc = string.Empty;
+			string Saveloc = null;
 			try {
 			using (StreamReader sr = new StreamReader(Load.ConfigLocation)) {
 				while (true) {

@@ -5,7 +5,7 @@ using Xunit;
 public class BackupTests {
 	static string Run(string savelocation) {
 		var main = typeof(ReddCoinNet.Load).Assembly.EntryPoint;
-		File.WriteAllText(Path.Combine(AppContext.BaseDirectory, "config.conf"), "rpcuser=u\nrpcpassword=p\nrpcconnect=127.0.0.1\nrpcport=45443\nsavelocation=" + savelocation);
+		File.WriteAllText(Path.Combine(AppContext.BaseDirectory, "config.conf"), "rpcuser=u\nrpcpassword=p\nrpcconnect=127.0.0.1\nrpcport=45443\n" + savelocation);
 		var output = new StringWriter();
 		Console.SetOut(output);
 		main.Invoke(null, new object[] { new string[0] });
@@ -15,15 +15,17 @@ public class BackupTests {
 	[Fact]
 	public void BacksUpTheWalletIntoEachSaveLocation() {
 		var folders = new[] { Directory.CreateTempSubdirectory().FullName, Directory.CreateTempSubdirectory().FullName };
-		Assert.Contains("\"error\":null", Run(string.Join(";", folders)));
+		Assert.Contains("\"error\":null", Run("savelocation=" + string.Join(";", folders)));
 		foreach (var folder in folders)
 			Assert.Equal(File.ReadAllBytes(Environment.GetEnvironmentVariable("WALLET")), File.ReadAllBytes(Assert.Single(Directory.GetFiles(folder, "backup_*.bak"))));
 	}
 
 	[Fact]
 	public void EmptySaveLocationWritesNothing() {
-		var output = Run("");
-		Assert.Contains("No Save location specified", output);
-		Assert.DoesNotContain("Saving", output);
+		foreach (var line in new[] { "savelocation=", "" }) {
+			var output = Run(line);
+			Assert.Contains("No Save location specified", output);
+			Assert.DoesNotContain("Saving", output);
+		}
 	}
 }
