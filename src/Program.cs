@@ -63,8 +63,8 @@ namespace AutoBackupWallet {
 							// A "savelocation=" line with nothing after '=' sets null, but a later
 							// non-empty savelocation line overrides it; the last matching line
 							// wins.
-							if (values[1].ToString() != "") {
-								Saveloc = values[1].ToString();
+							if (values[1] != "") {
+								Saveloc = values[1];
 							} else {
 								Console.WriteLine("Please enter your save location in the configuration file.");
 								Errors.errors = Errors.errors + "Please enter your save location in the configuration file.";
