@@ -51,12 +51,11 @@ namespace AutoBackupWallet {
 			using (StreamReader sr = new StreamReader(Load.ConfigLocation)) {
 				while (true) {
 					var line = sr.ReadLine();
-					string[] values = new string[2];
 					if (line == null)
 						break;
 					
 					// A value containing '=' is cut at the second '='.
-					values = line.Split('=');
+					var values = line.Split('=');
 					var key = values[0].ToLower();
 					switch (key) {
 						case "savelocation":
