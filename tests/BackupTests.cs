@@ -3,9 +3,9 @@ using System.IO;
 using Xunit;
 
 public class BackupTests {
-	static string Run(string savelocation) {
+	static string Run(string lastConfigLine) {
 		var main = typeof(ReddCoinNet.Load).Assembly.EntryPoint;
-		File.WriteAllText(Path.Combine(AppContext.BaseDirectory, "config.conf"), "rpcuser=u\nrpcpassword=p\nrpcconnect=127.0.0.1\nrpcport=45443\n" + savelocation);
+		File.WriteAllText(Path.Combine(AppContext.BaseDirectory, "config.conf"), "rpcuser=u\nrpcpassword=p\nrpcconnect=127.0.0.1\nrpcport=45443\n" + lastConfigLine);
 		var output = new StringWriter();
 		Console.SetOut(output);
 		main.Invoke(null, new object[] { new string[0] });
